@@ -12,7 +12,7 @@ namespace ajax
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            string s = Request.QueryString["q"].ToString();
+            string s = Request.QueryString["q"];
             string results = "Hi, " + HttpUtility.HtmlEncode(s) + ", it is " + DateTime.Now.ToShortTimeString() + " on the server" ;
             Response.Write(results); 
             Response.End();

@@ -34,7 +34,7 @@ public class Site : IDisposable
 
 public class SiteTests : IClassFixture<Site>
 {
-    readonly HttpClient client = new HttpClient { BaseAddress = new Uri(Site.Url) };
+    HttpClient client = new HttpClient { BaseAddress = new Uri(Site.Url) };
     string html;
 
     string Get(string url) => html = client.GetStringAsync(url).Result;
@@ -56,6 +56,7 @@ public class SiteTests : IClassFixture<Site>
     public void GreetingEncodesTheNameAndTellsTheTime()
     {
         Assert.Matches(@"^Hi, Ann &amp; Bob, it is \d{1,2}:\d\d.* on the server$", Get("Ex01_Data.aspx?q=Ann%20%26%20Bob"));
+        Assert.Matches(@"^Hi, , it is \d{1,2}:\d\d.* on the server$", Get("Ex01_Data.aspx"));
     }
 
     [Fact]
@@ -115,5 +116,9 @@ public class SiteTests : IClassFixture<Site>
         Post(page, "__EVENTTARGET=Timer1");
         Assert.Equal(new[] { "Request 1", "Request 2" }, Items("lst1"));
         Assert.Equal(new[] { "Request 3" }, Items("lst2"));
+        client = new HttpClient { BaseAddress = new Uri(Site.Url) }; // a new session, as when the old one has expired
+        Post(page, "__EVENTTARGET=Timer1");
+        Assert.Equal(new[] { "Request 2" }, Items("lst1"));
+        Assert.Equal(new[] { "Request 3", "Request 1" }, Items("lst2"));
     }
 }

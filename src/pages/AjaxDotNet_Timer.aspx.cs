@@ -11,7 +11,7 @@ namespace ajax.pages
     {
         private bool direction_1_to_2
         {
-            get { return (bool)(Session["direction"]); }
+            get { return (bool)(Session["direction"] ?? true); }
             set { Session["direction"] = value; }
         }
 
