@@ -36,7 +36,7 @@ namespace ajax.pages
         {
             int numToGen = Convert.ToInt32(Request.QueryString["num"]);
 
-            List<Martian> marianLs = new List<Martian>();
+            List<Martian> martians = new List<Martian>();
             Random r = new Random();
             string[] characters = new string[] { "a", "b", "c", "d", "e", "f", "g" };
 
@@ -50,9 +50,9 @@ namespace ajax.pages
                     name += characters[r.Next(0, 7)];
                 }
                 Martian m = new Martian(id, name);
-                marianLs.Add(m);
+                martians.Add(m);
             }
-            string json = JsonConvert.SerializeObject(marianLs);
+            string json = JsonConvert.SerializeObject(martians);
             Response.Write(json);
             Response.End();
         }
