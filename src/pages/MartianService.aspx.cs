@@ -47,7 +47,7 @@ namespace ajax.pages
                 string name = "";
                 for (int j = 0; j < 5; j++)
                 {
-                    name += characters[r.Next(0, 7)];
+                    name += characters[r.Next(0, characters.Length)];
                 }
                 Martian m = new Martian(id, name);
                 martians.Add(m);
